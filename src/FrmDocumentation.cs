@@ -122,9 +122,8 @@ namespace XChainTestTool
         // failing the whole tree.
         try
         {
-          // The wildcard sits in the path passed to GetFiles; for a method "Split" this lists
-          // files matching "*Split*".
-          examples = Directory.GetFiles(BaseAtts.StdSyntaxSamplesPath + "*" + method.Name + "*");
+          // For a method "Split" this lists the files in the samples folder matching "*Split*".
+          examples = Directory.GetFiles(BaseAtts.StdSyntaxSamplesPath, "*" + method.Name + "*");
         }
         catch { }
       }

@@ -53,6 +53,7 @@ namespace XChainTestTool
             this.cmbSCOverride = new System.Windows.Forms.ComboBox();
             this.chkConserveMemory = new System.Windows.Forms.CheckBox();
             this.btnSaveResult = new System.Windows.Forms.Button();
+            this.btnSaveScenario = new System.Windows.Forms.Button();
             this.btnViewProcess = new System.Windows.Forms.Button();
             this.chkEnforceEncoding = new System.Windows.Forms.CheckBox();
             this.menuStrip1.SuspendLayout();
@@ -408,6 +409,16 @@ namespace XChainTestTool
             this.btnSaveResult.UseVisualStyleBackColor = true;
             this.btnSaveResult.Click += new System.EventHandler(this.btnSaveResult_Click);
             // 
+            // btnSaveScenario
+            // 
+            this.btnSaveScenario.Location = new System.Drawing.Point(308, 258);
+            this.btnSaveScenario.Name = "btnSaveScenario";
+            this.btnSaveScenario.Size = new System.Drawing.Size(90, 26);
+            this.btnSaveScenario.TabIndex = 30;
+            this.btnSaveScenario.Text = "Save Scenario";
+            this.btnSaveScenario.UseVisualStyleBackColor = true;
+            this.btnSaveScenario.Click += new System.EventHandler(this.btnSaveScenario_Click);
+            // 
             // btnViewProcess
             // 
             this.btnViewProcess.Location = new System.Drawing.Point(18, 111);
@@ -436,6 +447,7 @@ namespace XChainTestTool
             this.Controls.Add(this.chkEnforceEncoding);
             this.Controls.Add(this.btnViewProcess);
             this.Controls.Add(this.btnSaveResult);
+            this.Controls.Add(this.btnSaveScenario);
             this.Controls.Add(this.chkConserveMemory);
             this.Controls.Add(this.tabs);
             this.Controls.Add(this.wbResult);
@@ -511,6 +523,7 @@ namespace XChainTestTool
         private System.Windows.Forms.CheckBox chkConserveMemory;
         private System.Windows.Forms.ToolStripMenuItem documentationToolStripMenuItem;
         private System.Windows.Forms.Button btnSaveResult;
+        private System.Windows.Forms.Button btnSaveScenario;
         private System.Windows.Forms.Button btnViewProcess;
         private System.Windows.Forms.CheckBox chkEnforceEncoding;
     }

@@ -200,6 +200,8 @@ namespace XChainTestTool
         {
             String rtn = String.Empty;
             Int32 start = 0;
+            // The file dialogs give '/' paths on some systems: they are read as '\\' paths.
+            filepath = filepath.Replace('/', '\\');
             //if prefix is defined. The prefix will be the directory top in your relative path
             //typically it is the name of the directory in which you are storing your input examples or process/filter
             if (!String.IsNullOrEmpty(prefix))
@@ -528,6 +530,24 @@ namespace XChainTestTool
         {
             FrmSaveScenario frmSave = new FrmSaveScenario();
             frmSave.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// Global Settings, for the dialogs this window opens
+        /// </summary>
+        public Settings CurrentSettings
+        {
+            get { return _settings; }
+        }
+
+        /// <summary>
+        /// Stores the current setup as a scenario in the settings
+        /// </summary>
+        /// <param name="group"></param>
+        /// <param name="name"></param>
+        public void SaveScenario(string group, string name)
+        {
+            _settings.SaveScenario(group, name, chkFilter.Checked, txtXChainTask.Text, txtInputStream.Text, txtSCMessageTypeOverride.Text, cmbSCOverride.Text, chkSCProcessSpecificHandlers.Checked);
         }
 
         /// <summary>

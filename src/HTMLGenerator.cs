@@ -1,5 +1,3 @@
-using XChain;
-
 namespace XChainTestTool {
 	static class HTMLGenerator {
 		/// <summary>

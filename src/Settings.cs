@@ -68,14 +68,13 @@ namespace XChainTestTool
       {
         XmlDocument doc = new XmlDocument();
         doc.XmlResolver = null;
-        // Load sits outside the try, so malformed XML throws to the caller instead of yielding
-        // SettingsExistButFailedToLoad.
-        doc.Load(_settingsFile);
 
         if (doc != null)
         {
           try
           {
+            doc.Load(_settingsFile);
+
             // Setting BasePath writes straight into the shared BaseAtts.BaseDir, so the whole
             // process sees the new base folder.
             BasePath = CommonFunctions.GetParamValue(doc.DocumentElement, "basepath", true);
@@ -85,19 +84,7 @@ namespace XChainTestTool
             {
               foreach (XmlNode scenario in scenariosNode)
               {
-                Scenario newScenario = new Scenario(scenario);
-
-                // Key is group + "_" + name; a repeated pair throws ArgumentException and the load
-                // reports failure, with earlier scenarios left in place.
-                _scenarios.Add((newScenario.Group + "_" + newScenario.Name), newScenario);
-                if (!(_groups.ContainsKey(newScenario.Group)))
-                {
-                  _groups.Add(newScenario.Group, new ArrayList());
-                }
-                if (!(_groups[newScenario.Group].Contains(newScenario.Name)))
-                {
-                  _groups[newScenario.Group].Add(newScenario.Name);
-                }
+                AddScenario(scenario);
               }
             }
 
@@ -135,6 +122,45 @@ namespace XChainTestTool
       }
 
       return resultCode;
+    }
+
+    /// <summary>
+    /// Makes a scenario from its XML and lists it under its group.
+    /// </summary>
+    private void AddScenario(XmlNode scenario)
+    {
+      Scenario newScenario = new Scenario(scenario);
+
+      // Key is group + "_" + name; a repeated pair throws ArgumentException and the load
+      // reports failure, with earlier scenarios left in place.
+      _scenarios.Add((newScenario.Group + "_" + newScenario.Name), newScenario);
+      if (!(_groups.ContainsKey(newScenario.Group)))
+      {
+        _groups.Add(newScenario.Group, new ArrayList());
+      }
+      if (!(_groups[newScenario.Group].Contains(newScenario.Name)))
+      {
+        _groups[newScenario.Group].Add(newScenario.Name);
+      }
+    }
+
+    /// <summary>
+    /// Stores a scenario made from these values, replacing one of the same group and name.
+    /// </summary>
+    public void SaveScenario(string group, string name, bool isFilter, string xchainTask, string inputFile, string scMessageTypeOVR, string scHandlerOVR, bool allowProcessSpecOVR)
+    {
+      XmlElement scenario = new XmlDocument().CreateElement("scenario");
+      scenario.SetAttribute("Group", group);
+      scenario.SetAttribute("Name", name);
+      scenario.SetAttribute("IsFilter", isFilter.ToString());
+      scenario.SetAttribute("XchainTask", xchainTask);
+      scenario.SetAttribute("InputFile", inputFile);
+      scenario.SetAttribute("SCMessageTypeOVR", scMessageTypeOVR);
+      scenario.SetAttribute("SCHandlerOVR", scHandlerOVR);
+      scenario.SetAttribute("AllowProcessSpecOVR", allowProcessSpecOVR.ToString());
+
+      _scenarios.Remove(group + "_" + name);
+      AddScenario(scenario);
     }
 
     /// <summary>
