@@ -64,7 +64,7 @@ namespace XChainTestTool.Tests
 
         public T Get<T>(string name) where T : Control
         {
-            return (T)Form.Controls.Find(name, true)[0];
+            return Get<T>(Form, name);
         }
 
         public static T Get<T>(Form form, string name) where T : Control
