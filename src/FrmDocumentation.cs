@@ -103,12 +103,11 @@ namespace XChainTestTool
       buffer += CommonFunctions.Get2ColumnHtmlRow("Extension Name:", extensionName);
       buffer += CommonFunctions.Get2ColumnHtmlRow("Method Name:", method.Name);
 
-      object[] customAttributes = method.GetCustomAttributes(true);
+      object[] customAttributes = method.GetCustomAttributes(typeof(MethodDocumentation), true);
       int tagCount = customAttributes.Length;
 
-      // customAttributes is never null here, so only the count matters; the first attribute is
-      // cast to MethodDocumentation, so any other attribute placed first throws
-      // InvalidCastException.
+      // customAttributes is never null here, so only the count matters; it holds only
+      // MethodDocumentation attributes, so other attributes on the method are passed over.
       if ((customAttributes != null) && (tagCount > 0))
       {
         MethodDocumentation methodAttributes = (MethodDocumentation)customAttributes[0];
@@ -162,7 +161,7 @@ namespace XChainTestTool
     {
       string buffer = "<tr class=\"row\"><td>" + parameterInfo.Name + "</td>";
 
-      object[] customAttribs = parameterInfo.GetCustomAttributes(false);
+      object[] customAttribs = parameterInfo.GetCustomAttributes(typeof(ParameterDocumentation), false);
 
       if ((customAttribs != null) && (customAttribs.Length > 0))
       {
@@ -183,15 +182,15 @@ namespace XChainTestTool
     }
 
     /// <summary>
-    /// Page for a property or field; fields are always reported as readable and writable since only
-    /// PropertyInfo exposes CanRead and CanWrite.
+    /// Page for a property or field; fields are always reported as readable, and as writable unless
+    /// they are read-only.
     /// </summary>
     private string GetMemberDocumentation(MemberInfo memberInfo, object[] customAttributes)
     {
       string bufferPropOrField = "<html><head><style>table { font-family: verdana; font-size:12px}  tr.header { background-color: darkblue; color: white; font-weight: bold; } p { color: blue }</style></head><body>";
       bufferPropOrField += "<H1>" + memberInfo.Name + "</H1>";
       bufferPropOrField += "<p><b>Can be read using get:</b> " + (memberInfo.MemberType == MemberTypes.Property ? ((PropertyInfo)memberInfo).CanRead.ToString() : "true") + "</p>";
-      bufferPropOrField += "<p><b>Can be written using set:</b> " + (memberInfo.MemberType == MemberTypes.Property ? ((PropertyInfo)memberInfo).CanWrite.ToString() : "true") + "</p>";
+      bufferPropOrField += "<p><b>Can be written using set:</b> " + (memberInfo.MemberType == MemberTypes.Property ? ((PropertyInfo)memberInfo).CanWrite.ToString() : (((FieldInfo)memberInfo).IsInitOnly ? "false" : "true")) + "</p>";
       bufferPropOrField += "<table border=1>";
       bufferPropOrField += GetParametersHeader();
 
@@ -247,7 +246,7 @@ namespace XChainTestTool
 
       if ((customPropAttributes != null) && (customPropAttributes.Length > 0))
       {
-        propOrField.Tag = GetMemberDocumentation(taskProperty, customPropAttributes);
+        propOrField.Tag = GetMemberDocumentation(taskProperty, taskProperty.GetCustomAttributes(typeof(ParameterDocumentation), false));
 
         propertiesNode.Nodes.Add(propOrField);
 
@@ -284,7 +283,7 @@ namespace XChainTestTool
           TreeNode propOrField = new TreeNode();
           propOrField.Text = property.Name;
 
-          propOrField.Tag = GetMemberDocumentation(property, property.GetCustomAttributes(false));
+          propOrField.Tag = GetMemberDocumentation(property, property.GetCustomAttributes(typeof(ParameterDocumentation), false));
 
           taskProperties.Nodes.Add(propOrField);
         }
@@ -295,7 +294,7 @@ namespace XChainTestTool
           TreeNode propOrField = new TreeNode();
           propOrField.Text = field.Name;
 
-          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(false));
+          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(typeof(ParameterDocumentation), false));
 
           taskProperties.Nodes.Add(propOrField);
         }
@@ -352,7 +351,7 @@ namespace XChainTestTool
           TreeNode propOrField = new TreeNode();
           propOrField.Text = field.Name;
 
-          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(false));
+          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(typeof(ParameterDocumentation), false));
 
           taskProperties.Nodes.Add(propOrField);
         }
@@ -363,7 +362,7 @@ namespace XChainTestTool
       {
         foreach (MethodInfo method in methodsInfo)
         {
-          object[] customAttributes = method.GetCustomAttributes(false);
+          object[] customAttributes = method.GetCustomAttributes(typeof(MethodDocumentation), false);
           if ((customAttributes != null) && (customAttributes.Length > 0))
           {
             Type associatedType = ((MethodDocumentation)customAttributes[0]).AssociatedITaskTypeName;
@@ -401,9 +400,8 @@ namespace XChainTestTool
         rootNode.Text = extensionName;
         docTree.Nodes.Add(rootNode);
 
-        // This test is case-sensitive while GetExportedType ignores case, so "Core" goes down the
-        // extension path and then documents XSLTExtensions as an ordinary extension.
-        if (extensionName != "core")
+        // "core" in any casing is the engine's own XSLTExtensions, as in GetExportedType.
+        if (extensionName.ToUpper() != "CORE")
         {
           BuildDocumentationForSubTaskExtension(extensionName, this.GetExportedType(extensionName, settings.ListOfExtensions[extensionName]), rootNode);
         }
@@ -428,7 +426,7 @@ namespace XChainTestTool
             newMethod.Text = method.Name;
             newMethod.Tag = GetMethodDocumentation(extensionName, method);
 
-            object[] customAttributes = method.GetCustomAttributes(false);
+            object[] customAttributes = method.GetCustomAttributes(typeof(MethodDocumentation), false);
             if ((customAttributes != null) && (customAttributes.Length > 0))
             {
               Type associatedType = ((MethodDocumentation)customAttributes[0]).AssociatedITaskTypeName;

@@ -209,8 +209,13 @@ namespace XChainTestTool
                 // The prefix is found together with a trailing backslash, and start then points at
                 // that backslash, so the substring below begins just after it. Example:
                 // "C:\base\examples\orders\in.xml" with prefix "examples" returns "orders\in.xml",
-                // keeping any subfolders below the prefix folder.
-                start = filepath.LastIndexOf(prefix + '\\') + prefix.Length;
+                // keeping any subfolders below the prefix folder. A path without the prefix folder
+                // keeps start at -1, so the whole path is returned.
+                start = filepath.LastIndexOf(prefix + '\\');
+                if (start >= 0)
+                {
+                    start += prefix.Length;
+                }
             }
             else
             {
@@ -361,20 +366,28 @@ namespace XChainTestTool
                     // re-encodes the text into the chosen character set, so the engine always
                     // receives bytes in that set.
                     StreamReader sr = new StreamReader(BaseAtts.GetExample(txtInputStream.Text), true);
-                    StreamWriter sw = new StreamWriter(memStream, System.Text.Encoding.GetEncoding(txtCharSet.Text));
-                    Char[] ca = new Char[32768];
-                    Int32 count;
-                    // The file is copied in blocks of 32768 chars, so large inputs are never read
-                    // in one piece. ReadBlock returns 0 only at the end of the file, which ends
-                    // the loop.
-                    while((count = sr.ReadBlock(ca, 0, 32768)) > 0)
+                    // The reader is closed in finally, so an unknown character set or a read
+                    // error does not leave the example file open.
+                    try
                     {
-                        sw.Write(ca, 0, count);
+                        StreamWriter sw = new StreamWriter(memStream, System.Text.Encoding.GetEncoding(txtCharSet.Text));
+                        Char[] ca = new Char[32768];
+                        Int32 count;
+                        // The file is copied in blocks of 32768 chars, so large inputs are never read
+                        // in one piece. ReadBlock returns 0 only at the end of the file, which ends
+                        // the loop.
+                        while((count = sr.ReadBlock(ca, 0, 32768)) > 0)
+                        {
+                            sw.Write(ca, 0, count);
+                        }
+                        // Flush must come before the rewind. Without it, buffered text would still be
+                        // in the writer and the engine could read an incomplete stream.
+                        sw.Flush();
                     }
-                    // Flush must come before the rewind. Without it, buffered text would still be
-                    // in the writer and the engine could read an incomplete stream.
-                    sw.Flush();
-                    sr.Close();
+                    finally
+                    {
+                        sr.Close();
+                    }
                     // The stream is rewound so that the engine reads from the start, not from the
                     // end where the copy left it.
                     memStream.Seek(0, SeekOrigin.Begin);
@@ -467,10 +480,11 @@ namespace XChainTestTool
                 //If its not null display it
                 if (_currentMessageStream != null)
                 {
-                    // An empty output is shown as text only. It does not advance the counter or
-                    // enable saving.
+                    // An empty output is shown as text only. It does not advance the counter, and
+                    // saving is disabled because there is nothing to save.
                     if (_currentMessageStream.StreamData == null || _currentMessageStream.StreamData.Length == 0)
                     {
+                        btnSaveResult.Enabled = false;
                         wbResult.DocumentText = HTMLGenerator.WrapString("Empty Document.");
                     }
                     else
@@ -614,8 +628,17 @@ namespace XChainTestTool
             if (!iBox.cancel)
             {
                 // CreateNew throws if the file already exists, so an existing file is never
-                // overwritten.
-                Stream writeStream = new FileStream(iBox.filename, FileMode.CreateNew, FileAccess.Write);
+                // overwritten; the user is told instead.
+                Stream writeStream;
+                try
+                {
+                    writeStream = new FileStream(iBox.filename, FileMode.CreateNew, FileAccess.Write);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("The file could not be created: " + ex.Message);
+                    return;
+                }
                 // The output is read from its current position. After a run it is decoded as text
                 // and then re-encoded into the character set typed in the form.
                 StreamReader sr = new StreamReader(_currentMessageStream.StreamData);

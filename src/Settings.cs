@@ -300,8 +300,9 @@ namespace XChainTestTool
           foreach (PropertyInfo prop in _props)
           {
             // Reuses the same property list, so saved attributes keep the names load expects;
-            // boolean fields come back as "True" or "False".
-            buffer += CommonFunctions.GetNameValueAsXmlAttribute(prop.Name, prop.GetValue(this, null).ToString());
+            // boolean fields come back as "True" or "False". The leading space separates each
+            // attribute from the one before it.
+            buffer += CommonFunctions.GetNameValueAsXmlAttribute(" " + prop.Name, prop.GetValue(this, null).ToString());
           }
 
           buffer += "/>";

@@ -93,11 +93,11 @@ namespace com.mm.XChain.configuration
         }
 
         /// <summary>
-        /// The pair as an XML attribute, led by a space so that it can follow an element's name
+        /// The pair as an XML attribute; callers put the space before the name themselves
         /// </summary>
         public static string GetNameValueAsXmlAttribute(string name, string value)
         {
-            return " " + name + "=\"" + SecurityElement.Escape(value) + "\"";
+            return name + "=\"" + SecurityElement.Escape(value) + "\"";
         }
 
         public static void SaveMessageStringToFile(string path, string text)

@@ -1,7 +1,9 @@
+using System.CodeDom.Compiler;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using com.mm.XChain.transform;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace XChainTestTool.Tests
@@ -16,10 +18,12 @@ namespace XChainTestTool.Tests
         [Fact]
         public void TheTreeDocumentsCoreAndExtensionsAndANodesPageGoesToDocHtml()
         {
-            using (Harness h = new Harness("<settings><basepath>.</basepath><extensions><extension name=\"core\" filename=\"\" /><extension name=\"other\" filename=\"XChain\" /></extensions></settings>"))
+            using (Harness h = new Harness("<settings><basepath>.</basepath><extensions><extension name=\"core\" filename=\"\" /><extension name=\"other\" filename=\"Other\" /></extensions></settings>"))
             {
                 Directory.CreateDirectory(Path.Combine(h.Folder, "subtasks", "other"));
-                File.Copy(typeof(XSLTExtensions).Assembly.Location, Path.Combine(h.Folder, "subtasks", "other", "XChain.dll"));
+                // An extension function whose first attribute is not its documentation
+                new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(new[] { typeof(XSLTExtensions).Assembly.Location }, Path.Combine(h.Folder, "subtasks", "other", "Other.dll")),
+                    "public class TskOther { [System.Obsolete, com.mm.XChain.attributes.MethodDocumentation(TaskType = \"Function\", TaskCategory = \"Text\", TaskDescription = \"Old.\")] public static string Old(string text) { return text; } }");
                 h.Write("syntaxsamples/Token-sample.xsl", "<xsl:stylesheet/>");
                 h.Start();
                 h.Click("documentationToolStripMenuItem_Click");
@@ -32,6 +36,8 @@ namespace XChainTestTool.Tests
                 Assert.Equal(new[] { "Properties", "Methods" }, Texts(core.Nodes[1].Nodes));
                 Assert.Equal(new[] { "Separator", "Position" }, Texts(core.Nodes[1].Nodes[0].Nodes));
                 Assert.Equal(new[] { "Properties", "Methods" }, Texts(tree.Nodes[1].Nodes));
+                Assert.Equal(new[] { "Old" }, Texts(tree.Nodes[1].Nodes[1].Nodes));
+                Assert.Contains("<p>Old.</p>", (string)tree.Nodes[1].Nodes[1].Nodes[0].Tag);
 
                 tree.SelectedNode = core.Nodes[1].Nodes[1].Nodes[0];
                 string page = h.Read("doc.html");

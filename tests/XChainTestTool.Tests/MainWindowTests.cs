@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -76,6 +77,9 @@ namespace XChainTestTool.Tests
                 Harness.AnswerDialogs(Harness.TypeFileName("2024/in.xml"), () => h.Get<Button>("btnBrowseA").PerformClick());
                 Assert.Equal("2024\\in.xml", h.Get<TextBox>("txtInputStream").Text);
                 Assert.True(h.Get<Button>("btnExecute").Enabled);
+                string outside = h.Write("other/in.xml", "<orders/>");
+                Harness.AnswerDialogs(Harness.TypeFileName(outside), () => h.Get<Button>("btnBrowseA").PerformClick());
+                Assert.Equal(outside.Replace('/', '\\'), h.Get<TextBox>("txtInputStream").Text);
             }
         }
 
@@ -143,7 +147,7 @@ namespace XChainTestTool.Tests
         }
 
         [Fact]
-        public void SaveResultToFileWritesTheNameGivenAndCancelWritesNothing()
+        public void SaveResultToFileWritesTheNameGivenAndNeitherCancelNorAnExistingNameWritesAnything()
         {
             using (Harness h = new Harness())
             {
@@ -152,14 +156,18 @@ namespace XChainTestTool.Tests
                 Harness.AnswerDialogs(d => { }, () => h.Get<Button>("btnSaveResult").PerformClick());
                 Assert.False(File.Exists(Path.Combine(h.Folder, "saved.xml")));
 
-                Harness.AnswerDialogs(d =>
+                Action<Form> saveAs = d =>
                 {
                     if (d is InputBox)
                     {
                         Harness.Get<TextBox>(d, "txtFileName").Text = "saved.xml";
                         Harness.Get<Button>(d, "btnOK").PerformClick();
                     }
-                }, () => h.Get<Button>("btnSaveResult").PerformClick());
+                };
+                Harness.AnswerDialogs(saveAs, () => h.Get<Button>("btnSaveResult").PerformClick());
+                Assert.Equal(FirstInvoice, h.Read("saved.xml"));
+
+                Assert.Equal(2, Harness.AnswerDialogs(saveAs, () => h.Get<Button>("btnSaveResult").PerformClick()).Count);
                 Assert.Equal(FirstInvoice, h.Read("saved.xml"));
             }
         }

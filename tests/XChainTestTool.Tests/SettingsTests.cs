@@ -16,7 +16,7 @@ namespace XChainTestTool.Tests
                 h.Start();
                 h.Get<System.Windows.Forms.TextBox>("txtBasePath").Text = "/tmp/b&c";
                 h.Form.Close();
-                Assert.Equal(settings.Replace("<basepath>.", "<basepath>/tmp/b&amp;c").Replace("<extension name", "<extension  name").Replace("\" filename", "\"  filename"), h.Read("settings.xml"));
+                Assert.Equal(settings.Replace("<basepath>.", "<basepath>/tmp/b&amp;c"), h.Read("settings.xml"));
 
                 Settings loaded = new Settings();
                 string message;
