@@ -194,6 +194,10 @@ namespace XChainTestTool
       bufferPropOrField += "<table border=1>";
       bufferPropOrField += GetParametersHeader();
 
+      // Only the ParameterDocumentation attributes are read, so other attributes on the member
+      // are passed over.
+      customAttributes = Array.FindAll(customAttributes, attribute => attribute is ParameterDocumentation);
+
       // With no attribute the table gets only the header and a stray closing tr.
       if ((customAttributes != null) && (customAttributes.Length > 0))
       {
@@ -246,7 +250,7 @@ namespace XChainTestTool
 
       if ((customPropAttributes != null) && (customPropAttributes.Length > 0))
       {
-        propOrField.Tag = GetMemberDocumentation(taskProperty, taskProperty.GetCustomAttributes(typeof(ParameterDocumentation), false));
+        propOrField.Tag = GetMemberDocumentation(taskProperty, customPropAttributes);
 
         propertiesNode.Nodes.Add(propOrField);
 
@@ -283,7 +287,7 @@ namespace XChainTestTool
           TreeNode propOrField = new TreeNode();
           propOrField.Text = property.Name;
 
-          propOrField.Tag = GetMemberDocumentation(property, property.GetCustomAttributes(typeof(ParameterDocumentation), false));
+          propOrField.Tag = GetMemberDocumentation(property, property.GetCustomAttributes(false));
 
           taskProperties.Nodes.Add(propOrField);
         }
@@ -294,7 +298,7 @@ namespace XChainTestTool
           TreeNode propOrField = new TreeNode();
           propOrField.Text = field.Name;
 
-          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(typeof(ParameterDocumentation), false));
+          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(false));
 
           taskProperties.Nodes.Add(propOrField);
         }
@@ -351,7 +355,7 @@ namespace XChainTestTool
           TreeNode propOrField = new TreeNode();
           propOrField.Text = field.Name;
 
-          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(typeof(ParameterDocumentation), false));
+          propOrField.Tag = GetMemberDocumentation(field, field.GetCustomAttributes(false));
 
           taskProperties.Nodes.Add(propOrField);
         }
